@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class EnemyBoss1 : EnemyBoss {
+	protected override void startAutoFire(){
+		SoundManager.instance.playWeaponFire();
+		for(int i=0; i<3; i++){
+			Invoke("fire", Random.Range(0f, 0.5f));
+		}
+	}	
+
+	void fire(){
+		float y = Random.Range(transform.position.y-1f, transform.position.y+1f);
+		EnemyWeaponManager.instance.fireWeapon1(new Vector3(transform.position.x,y,transform.position.z));
+	}
+}

@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class EnemyBoss10 : EnemyBoss9 {
+}

@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class EnemyBoss11 : EnemyBoss9 {
+}

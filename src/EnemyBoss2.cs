@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class EnemyBoss2 : EnemyBoss {
+	protected override void startAutoFire(){
+		SoundManager.instance.playWeaponFire();
+		for(int i=0; i<2; i++){
+			Invoke("fire", Random.Range(0f, 0.4f));
+		}
+	}	
+	
+	void fire(){
+		float y = Random.Range(transform.position.y-1f, transform.position.y+1f);
+		EnemyWeaponManager.instance.fireWeapon2(new Vector3(transform.position.x,y,transform.position.z));
+	}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Weapon : MonoBehaviour {
+	public Vector3 moveSpeed;
+}
