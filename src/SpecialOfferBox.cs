@@ -14,6 +14,10 @@ public class SpecialOfferBox : MonoBehaviour {
 	private string iosURL = string.Empty;
 	private string otherURL = "https://play.google.com/store/apps/details?id=com.peltalor.megachick";
 
+	void Awake(){
+		initSound();
+	}
+
 	private bool isNeedToShow(){
 		if(PlayerPrefs.GetInt("is_install_megachick", 0)==1){
 			return false;
