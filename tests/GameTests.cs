@@ -348,8 +348,11 @@ public class GameTests {
 	public void laterBossesAimAtTheHeroAndSendBlackDragonRecalls(){
 		Config.setCurrentStage(4);
 		loadMain("Boss5");
-		string output = play(() => Host.run(3.6f));
-		Assert.Equal(Config.heroLinesY[1], find("Boss5").transform.position.y, 3);
+		Host.run(2.9f);
+		int lane = find("Boss5").transform.position.y == Config.heroLinesY[0] ? 2 : 0;
+		place("Hero", -6f, lane);
+		string output = play(() => Host.run(0.7f));
+		Assert.Equal(Config.heroLinesY[lane], find("Boss5").transform.position.y, 3);
 		Assert.Contains("sound plays: WeaponFireSound", output);
 		Host.run(0.3f);
 		Assert.NotNull(find("EnemyWeapon3(Clone)"));
