@@ -53,9 +53,7 @@ public class TitleCanvasEventHandler : MonoBehaviour {
 	}
 
 	private int getBackgroundMusicIndex(){
-		int currentMusicIndex = Config.getCurrentStage();
-		int index = currentMusicIndex%backgrounds.Length;
-		return index;
+		return Config.getCurrentStage()%backgrounds.Length;
 	}
 
 	public void pauseBgMusic(){
