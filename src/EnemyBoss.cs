@@ -42,9 +42,9 @@ public class EnemyBoss : MonoBehaviour {
 	}
 	
 	void startAutoFly(){
-		int i = (int)Random.Range(0f, 3f);
+		int lineIndex = (int)Random.Range(0f, 3f);
 		float x = Random.Range(Config.vBottomRight.x-3f, Config.vBottomRight.x);
-		float y = Config.heroLinesY[i];
+		float y = Config.heroLinesY[lineIndex];
 		targetPos = new Vector3(x,y,transform.position.z);
 	}
 	
@@ -77,7 +77,7 @@ public class EnemyBoss : MonoBehaviour {
 					}
 					currentLife -= power;
 					GameHelper.pushEnemyBack(gameObject);
-					PowerManager.instance.setBossLife((float)currentLife/(float)life);
+					PowerManager.instance.setBossLife((float)currentLife/life);
 				}
 			}
 		}

@@ -24,7 +24,7 @@ public class PowerManager : MonoBehaviour {
 	// answers whether the hero is dead, which ends the game
 	public bool decreaseLife(int power){
 		currentLife = currentLife > power ? currentLife - power : 0;
-		heroLifeBar.transform.localScale = new Vector3((float)currentLife/(float)life, 1f, 1f);
+		heroLifeBar.transform.localScale = new Vector3((float)currentLife/life, 1f, 1f);
 		if(currentLife == 0){
 			Config.isPlaying = false;
 			return true;
