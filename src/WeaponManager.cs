@@ -175,11 +175,10 @@ public class WeaponManager : MonoBehaviour {
 
 	public void fireConKamehamehaStart(){
 		if(hero != null){
-			Vector3 weaponPos;
 			//fire kamehameha weapon
 			float x = Random.Range(hero.transform.position.x, hero.transform.position.x + 1f);
 			float y = Random.Range(hero.transform.position.y-1f, hero.transform.position.y+1f);
-			weaponPos = new Vector3(x,y,-2f);
+			Vector3 weaponPos = new Vector3(x,y,-2f);
 			Instantiate(weaponConKameha, weaponPos, Quaternion.identity);
 			SoundManager.instance.playWeaponFire();
 		}
